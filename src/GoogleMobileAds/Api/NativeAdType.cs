@@ -1,0 +1,13 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Represents the native ad types.
+    /// </summary>
+    public enum NativeAdType
+    {
+        /// <summary>
+        /// A native custom template ad.
+        /// </summary>
+        CustomTemplate,
+    }
+}
