@@ -338,8 +338,10 @@ public class CleaningObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IE
                 CleaningScene.Instance.scrollBarBtns[4].interactable = true;
                 CleaningScene.Instance.animalPlaceHolder.GetChild(0).GetComponent<Image>().sprite = CleaningScene.Instance.animalPlaceHolder.GetChild(0).GetComponent<AnimalCleanup>().normal;
                 CleaningScene.Instance.animalPlaceHolder.GetChild(0).GetComponent<Image>().SetNativeSize();
-                // Hides the bar's parent instead of resetting it, since no tool follows the brush.
+                // Hides the bar's parent, since no tool follows the brush. The bar is reset too, or
+                // completion would repeat every step while the brush stays on its spot.
                 CleaningScene.Instance.progressBar.transform.parent.gameObject.SetActive(false);
+                CleaningScene.Instance.progressBar.fillAmount = 0;
                 gameObject.GetComponent<TransitionMove>().playReverse();
                 Invoke("DestroyGO", 0.5f);
             }

@@ -73,6 +73,9 @@ public class CleaningTests : GameTest
         Assert.True(level.particle.activeSelf);
         Assert.False(level.progressBar.transform.parent.gameObject.activeSelf);
         Assert.Equal(4, Played(SoundManager.Instance.sparkles));
+        // Held on its spot until it is gone, the brush finishes only once.
+        Program.Drag("brush", "BrushCollider", 30);
+        Assert.Equal(4, Played(SoundManager.Instance.sparkles));
     }
 
     [Fact]
